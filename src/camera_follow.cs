@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps a fixed (x, y, z) offset from the bus every frame, with no smoothing and no change of
+/// rotation.
+/// </summary>
+public class camera_follow : MonoBehaviour {
+    public GameObject bus;
+    public float x;
+    public float z;
+    public float y=40f;
+    // Use this for initialization
+    void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+
+        Vector3 position = bus.transform.position;
+        float position_changed = position.x + x;
+
+        float y_position_changed = bus.transform.position.y + y;
+        float z_position_changed = bus.transform.position.z + z;
+
+        transform.position = new Vector3(position_changed, y_position_changed, z_position_changed);
+
+
+	
+	}
+}

@@ -17,7 +17,8 @@ public class leader_board : MonoBehaviour
 	
 	void OnMouseDown()
 	{
-		// Submits high_score_total with an empty string as the second argument.
-		LeaderBordTest.UpdateScoreOnard(static_variable.high_score_total, string.Empty);
+		// Play Games first, then the sign-in reports the saved "High Score" and opens the board.
+		LeaderBordTest.Initializationard();
+		LeaderBordTest.LogIn();
 	}
 }

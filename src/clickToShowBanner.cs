@@ -11,7 +11,7 @@ public class clickToShowBanner : MonoBehaviour
 	{
 	}
 	
-	void FixedUpadte ()
+	void FixedUpdate ()
 	{
 		AdmobVNTIS._showBanner ();
 	}

@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Starts the game afresh for a test: the start's scenes, new static state and saved prefs.</summary>
+static class game
+{
+    static game() => scenes.register();
+
+    public static void fresh(string scene = null, bool keep_prefs = false)
+    {
+        player.reset();
+        typeof(static_variable).TypeInitializer.Invoke(null, null);
+        if (!keep_prefs) PlayerPrefs.file = Path.GetTempFileName();
+        UnityEngine.Random.InitState(1);
+        AdmobVNTIS.banner_shown = false;
+        FB.IsLoggedIn = false;
+        LeaderBordTest.IsLogged = false;
+        if (scene != null) player.load(scene);
+    }
+
+    public static GameObject find(string name) => GameObject.Find(name);
+
+    public static Vector3 at(string name) => find(name).transform.position;
+
+    /// <summary>What the action printed.</summary>
+    public static string log(Action action)
+    {
+        var old = Console.Out;
+        var text = new StringWriter();
+        Console.SetOut(text);
+        try { action(); }
+        finally { Console.SetOut(old); }
+        return text.ToString();
+    }
+
+    /// <summary>Runs frames until the condition holds, for at most the given seconds.</summary>
+    public static void until(Func<bool> condition, float seconds)
+    {
+        for (int i = (int)(seconds * 60); i > 0 && !condition(); i--) player.frame();
+        Assert.True(condition(), "not within " + seconds + " s");
+    }
+}

@@ -393,6 +393,7 @@ public class bus_translation : MonoBehaviour
         // This is a product, so any factor at 0 (countdown, a tutorial pause that zeroes bus_speed
         // or boost) stops the bus.
         static_variable.bus_total_speed = static_variable.bus_speed * static_variable.bus_speed_control * static_variable.bus_translation * static_variable.boost;
+        gameObject.transform.Translate(new Vector3(0, 0, static_variable.bus_total_speed));
 
         if (gameObject.transform.position.z < static_variable.bus_max_left)
         {

@@ -59,9 +59,9 @@ public class hurdle_trigger : MonoBehaviour
 
 	
 				
-				// Compares against "highscore_bus" but writes "High Score"; the end screen is
-				// invoked only for a new high score.
-				if((int)static_variable.bus_score >PlayerPrefs.GetInt("highscore_bus"))
+				// Compares against the saved "High Score"; the end screen is invoked only for a new
+				// high score.
+				if((int)static_variable.bus_score >PlayerPrefs.GetInt("High Score"))
 				{
 					static_variable.highscore=(int)static_variable.bus_score;
 					PlayerPrefs.SetInt("High Score",static_variable.highscore);

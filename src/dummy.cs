@@ -77,7 +77,7 @@ public class dummy : MonoBehaviour
 		InvokeRepeating("nos_generating",5,5);
 		InvokeRepeating("rote_hurdles",30,30);
 		InvokeRepeating("rote_light",0.3f,0.3f);
-		// Four fixed z positions for the bus; only stored here, read elsewhere.
+		// Four fixed z positions for the bus, one a lane; the arrow buttons put it on them.
 		static_variable.bus_controled_position_points=new float[4];
 		static_variable.bus_controled_position_points[0]=-24.60076f;
 		static_variable.bus_controled_position_points[1]=14.19239f;
@@ -371,11 +371,13 @@ public class dummy : MonoBehaviour
 			
 			if(GUI.Button(new Rect(300,550,150,150),string.Empty,left_arrow))
 			{
-				// The previous status is kept only while the current one is above 1, but the
-				// status still decrements below 1.
+				// The lane changes only while the current one is above 1; the bus is put on its z.
 				if(static_variable.bus_movement_control_status>1)
+				{
 					static_variable.bus_movement_control_previous_status=static_variable.bus_movement_control_status;
-				static_variable.bus_movement_control_status=static_variable.bus_movement_control_status-1;
+					static_variable.bus_movement_control_status=static_variable.bus_movement_control_status-1;
+				}
+				gameObject.transform.position=new Vector3(transform.position.x,transform.position.y,static_variable.bus_controled_position_points[static_variable.bus_movement_control_status-1]);
 			
 			}
 			
@@ -385,9 +387,13 @@ public class dummy : MonoBehaviour
 			if(GUI.Button(new Rect(700,550,150,150),string.Empty,right_arrow))
 			{
 				
+				// The lane changes only while the current one is below 4; the bus is put on its z.
 				if(static_variable.bus_movement_control_status<4)
+				{
 					static_variable.bus_movement_control_previous_status=static_variable.bus_movement_control_status;
-				static_variable.bus_movement_control_status=static_variable.bus_movement_control_status+1;
+					static_variable.bus_movement_control_status=static_variable.bus_movement_control_status+1;
+				}
+				gameObject.transform.position=new Vector3(transform.position.x,transform.position.y,static_variable.bus_controled_position_points[static_variable.bus_movement_control_status-1]);
 				
 			}
 		}

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,12 +10,15 @@ using Xunit;
 /// <summary>Starts the game afresh for a test: the start's scenes, new static state and saved prefs.</summary>
 static class game
 {
+    static readonly FieldInfo[] state = typeof(static_variable).GetFields();
+    static readonly object[] start = state.Select(f => f.GetValue(null)).ToArray();
+
     static game() => scenes.register();
 
     public static void fresh(string scene = null, bool keep_prefs = false)
     {
         player.reset();
-        typeof(static_variable).TypeInitializer.Invoke(null, null);
+        for (int i = 0; i < state.Length; i++) state[i].SetValue(null, start[i]);
         if (!keep_prefs) PlayerPrefs.file = Path.GetTempFileName();
         UnityEngine.Random.InitState(1);
         AdmobVNTIS.banner_shown = false;

@@ -7,13 +7,6 @@ public class dummy_tests
 {
     static Transform bus => game.find("bus").transform;
 
-    static void press(float x, float y)
-    {
-        Input.hold(x, y);
-        player.frame();
-        Input.release();
-    }
-
     [Fact]
     public void lane_arrows_move_the_bus_between_the_four_lanes()
     {
@@ -21,14 +14,14 @@ public class dummy_tests
         player.frame();
         var lanes = static_variable.bus_controled_position_points;
         Assert.Equal(lanes[1], bus.position.z);
-        press(750, 600);
+        game.press(750, 600);
         Assert.Equal(lanes[2], bus.position.z);
-        press(750, 600);
+        game.press(750, 600);
         Assert.Equal(lanes[3], bus.position.z);
-        press(750, 600);
+        game.press(750, 600);
         Assert.Equal(4, static_variable.bus_movement_control_status);
         Assert.Equal(lanes[3], bus.position.z);
-        press(350, 600);
+        game.press(350, 600);
         Assert.Equal(3, static_variable.bus_movement_control_status);
         Assert.Equal(lanes[2], bus.position.z);
     }
@@ -65,7 +58,7 @@ public class dummy_tests
         player.run(3);
         Assert.InRange(static_variable.bus_speed, 0.1f, 0.2f);
         Input.release();
-        press(1050, 300);
+        game.press(1050, 300);
         Assert.Equal(2, static_variable.nos_count);
         player.run(2);
         Assert.InRange(static_variable.boost, 1.99f, 2.01f);

@@ -42,6 +42,14 @@ static class game
         return text.ToString();
     }
 
+    /// <summary>A finger on the screen for one frame.</summary>
+    public static void press(float x, float y)
+    {
+        Input.hold(x, y);
+        player.frame();
+        Input.release();
+    }
+
     /// <summary>Runs frames until the condition holds, for at most the given seconds.</summary>
     public static void until(Func<bool> condition, float seconds)
     {

@@ -120,13 +120,11 @@ public class level_tests
     }
 
     [Fact]
-    public void nitro_boosts_for_6_seconds()
+    public void nitro_boosts_for_6_seconds_while_any_is_left()
     {
         game.fresh("metro_scene");
         player.run(6);
-        Input.hold(1000, 350);
-        player.frame();
-        Input.release();
+        game.press(1000, 350);
         Assert.Equal(2, static_variable.nos_count);
         Assert.Equal(7, static_variable.raycast_length);
         Assert.NotNull(game.find("nos_rays"));
@@ -137,22 +135,14 @@ public class level_tests
         Assert.Null(game.find("nos_rays"));
         player.run(3);
         Assert.InRange(static_variable.boost, 0.99f, 1.01f);
-    }
 
-    [Fact]
-    public void nitro_does_nothing_when_none_is_left()
-    {
-        game.fresh("metro_scene");
-        player.run(6);
         static_variable.nos_count = 0;
-        Input.hold(1000, 350);
-        player.frame();
-        Input.release();
+        game.press(1000, 350);
         player.run(1);
         Assert.Equal(0, static_variable.nos_count);
         Assert.Equal(3, static_variable.raycast_length);
         Assert.Null(game.find("nos_rays"));
-        Assert.True(static_variable.boost < 1.1f);
+        Assert.True(static_variable.boost < 1.01f);
     }
 
     [Fact]

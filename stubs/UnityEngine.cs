@@ -497,10 +497,7 @@ namespace UnityEngine
         /// <summary>Removes the scene's objects and builds the named one; Awake and OnEnable follow the build.</summary>
         public static void load(string name)
         {
-            foreach (var o in objects) o.destroyed = true;
-            objects.Clear();
-            calls.Clear();
-            touching.Clear();
+            clear();
             scene = name;
             Console.WriteLine("loaded scene " + name);
             loading = true;
@@ -512,15 +509,20 @@ namespace UnityEngine
         /// <summary>Clears the scene, the clock, the input and the social platform, for a fresh start.</summary>
         public static void reset()
         {
-            foreach (var o in objects) o.destroyed = true;
-            objects.Clear();
-            calls.Clear();
-            touching.Clear();
+            clear();
             now = fixed_now = 0;
             next_scene = null;
             Input.reset();
             GUI.drawn.Clear();
             Social.Active = new Social.none();
+        }
+
+        static void clear()
+        {
+            foreach (var o in objects) o.destroyed = true;
+            objects.Clear();
+            calls.Clear();
+            touching.Clear();
         }
 
         public static void run(float seconds)
@@ -572,11 +574,13 @@ namespace UnityEngine
         /// <summary>The active objects in play.</summary>
         public static IEnumerable<GameObject> live() => objects.Where(o => in_play(o) && o.activeInHierarchy).ToList();
 
-        internal static bool in_play(GameObject o)
+        internal static bool in_play(GameObject o) => !o.destroyed && !root(o).prefab && !loading;
+
+        static GameObject root(GameObject o)
         {
             var t = o.transform;
             while (t.parent != null) t = t.parent;
-            return !o.destroyed && !t.gameObject.prefab && !loading;
+            return t.gameObject;
         }
 
         internal static IEnumerable<Collider> colliders() => live().SelectMany(o => o.components.OfType<Collider>()).ToList();
@@ -639,7 +643,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < all.Count; j++)
                 {
                     Collider a = all[i], b = all[j];
-                    if (root(a) != root(b) && overlap(a, b)) overlapping.Add((a, b));
+                    if (root(a.gameObject) != root(b.gameObject) && overlap(a, b)) overlapping.Add((a, b));
                 }
             foreach (var (a, b) in overlapping.Where(p => !touching.Contains(p))) pair(a, b, "OnTriggerEnter");
             foreach (var (a, b) in touching.Where(p => !overlapping.Contains(p))) pair(a, b, "OnTriggerExit");
@@ -654,13 +658,6 @@ namespace UnityEngine
         }
 
         static bool alive(Collider c) => in_play(c.gameObject) && c.gameObject.activeInHierarchy;
-
-        static GameObject root(Collider c)
-        {
-            var t = c.transform;
-            while (t.parent != null) t = t.parent;
-            return t.gameObject;
-        }
 
         static bool overlap(Collider a, Collider b)
         {

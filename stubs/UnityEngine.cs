@@ -583,7 +583,7 @@ namespace UnityEngine
             return t.gameObject;
         }
 
-        internal static IEnumerable<Collider> colliders() => live().SelectMany(o => o.components.OfType<Collider>()).ToList();
+        internal static List<Collider> colliders() => live().SelectMany(o => o.components.OfType<Collider>()).ToList();
 
         static List<MonoBehaviour> behaviours() => live().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
@@ -637,7 +637,7 @@ namespace UnityEngine
         /// <summary>Sends OnTriggerEnter and OnTriggerExit to both objects of each pair whose boxes begin or stop overlapping.</summary>
         static void physics()
         {
-            var all = colliders().ToList();
+            var all = colliders();
             var overlapping = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < all.Count; i++)
                 for (int j = i + 1; j < all.Count; j++)

@@ -133,7 +133,7 @@ public class bus_translation : MonoBehaviour
                 // 16th piece.
                 int value = UnityEngine.Random.Range(0, 25);
                 bridge_mission_counter_check++;
-                if (bridge_mission_counter_check == UnityEngine.Random.Range(10, 15))
+                if (bridge_mission_counter_check >= UnityEngine.Random.Range(10, 15))
                 {
                     Debug.Log("stop_generated");
                     bridge_mission_counter_check = 0;

@@ -62,6 +62,17 @@ public class level_tests
         game.until(() => !player.live().Contains(first), 10);
         Assert.True(bus.position.x < first.transform.position.x - 2990);
         Assert.Contains(next, player.live());
+
+        // The stop piece comes within 14 pieces, each time.
+        int without_stop = 0;
+        for (int piece = 0; piece < 60; piece++)
+        {
+            int stops = copies("road_23").Count();
+            (static_variable.triggering_bus_control, static_variable.check_bus_triggering) = (bus.gameObject, 1);
+            game.until(() => static_variable.check_bus_triggering == 0, 0.1f);
+            without_stop = copies("road_23").Count() > stops ? 0 : without_stop + 1;
+            Assert.InRange(without_stop, 0, 13);
+        }
     }
 
     [Fact]

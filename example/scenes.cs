@@ -139,7 +139,6 @@ public static class scenes
         var coin = obj("coin", null, true, "coin");
         coin.prefab = true;
         box(coin, 20, 400, 20);
-        add<AudioSource>(coin);
         add<coins_trigger>(coin).click_sound = clip("coin");
         var generation = add<coin_generation>(obj("coin_generation", bus));
         (generation.m_coins, generation.z_val) = (coin, lanes.Take(3).ToArray());

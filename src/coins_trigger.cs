@@ -19,7 +19,7 @@ public class coins_trigger : MonoBehaviour {
         {
 
             static_variable.coins++;
-            GetComponent<AudioSource>().PlayOneShot(click_sound);
+            AudioSource.PlayClipAtPoint(click_sound, transform.position);
             Debug.Log("coin");
             Destroy(gameObject);
         }

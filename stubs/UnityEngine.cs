@@ -367,6 +367,14 @@ namespace UnityEngine
         public string last_played;
         public void PlayOneShot(AudioClip clip) => last_played = clip?.name ?? "";
         public void Play() => last_played = clip?.name ?? "";
+
+        /// <summary>Plays the clip on a new "One shot audio" object at position; the stand-in has no clip lengths, so the object stays until the scene is left.</summary>
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+        {
+            var one_shot = new GameObject("One shot audio");
+            one_shot.transform.position = position;
+            one_shot.AddComponent<AudioSource>().PlayOneShot(clip);
+        }
     }
 
     public static class AudioListener

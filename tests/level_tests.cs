@@ -164,7 +164,7 @@ public class level_tests
         var coin = place(level.m_coins, 150, 22.77942f, bus.position.z);
         game.until(() => static_variable.coins == 1, 2);
         Assert.DoesNotContain(coin, player.live());
-        Assert.Equal("coin", coin.GetComponent<AudioSource>().last_played);
+        Assert.Contains(player.live(), o => o.GetComponent<AudioSource>()?.last_played == "coin");
 
         game.fresh();
         var collector = new GameObject("collector");

@@ -36,7 +36,7 @@ public class hurdle_trigger : MonoBehaviour
 			
 				static_variable.end_cam_activation_check=1;
 			
-				// Bonus tiers by missions done; 30 or more leaves bus_mission_score unchanged.
+				// Bonus tiers by missions done; 20 or more gets the top tier.
 				if(static_variable.mission_accomplished < 5)
 				{
 					static_variable.bus_mission_score=static_variable.bus_score+1000;
@@ -52,7 +52,7 @@ public class hurdle_trigger : MonoBehaviour
 					static_variable.bus_mission_score=static_variable.bus_score+2000;
 				}
 
-				else if(static_variable.mission_accomplished <30)
+				else
 				{
 					static_variable.bus_mission_score=static_variable.bus_score+3000;
 				}

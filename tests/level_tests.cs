@@ -270,7 +270,7 @@ public class level_tests
     [Fact]
     public void mission_bonus_grows_with_the_missions_done()
     {
-        foreach (var (missions, bonus) in new[] { (4, 1000), (5, 1500), (19, 2000), (29, 3000), (30, 0) })
+        foreach (var (missions, bonus) in new[] { (4, 1000), (5, 1500), (19, 2000), (30, 3000) })
         {
             game.fresh();
             var crash = new GameObject("bus") { tag = "bus" };
@@ -280,7 +280,7 @@ public class level_tests
             var car = new GameObject("car") { tag = "carhurdle" };
             car.AddComponent<Collider>();
             player.run(0.05f);
-            Assert.Equal(bonus == 0 ? 0 : 100 + bonus, static_variable.bus_mission_score);
+            Assert.Equal(100 + bonus, static_variable.bus_mission_score);
         }
     }
 

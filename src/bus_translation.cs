@@ -262,6 +262,7 @@ public class bus_translation : MonoBehaviour
                 }
                 nos_rays.SetActive(true);
                 check_boost = 1;
+                CancelInvoke("boost_reduce");
                 Invoke("boost_reduce", 6f);
             }
             GUI.Label(new Rect(1050, 210, 100, 100), "" + static_variable.coins, textstyle1);

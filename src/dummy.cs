@@ -339,6 +339,7 @@ public class dummy : MonoBehaviour
 				
 				nos_rays.SetActive(true);
 				check_boost=1;
+				CancelInvoke("boost_reduce");
 				Invoke("boost_reduce",6);	
 			}
 			

@@ -60,5 +60,6 @@ public class static_variable
     public static int car_route_translation_control;
     public static int end_cam_activation_check;
     public static int first_mission_handler;
-    public static int check_selection;
+    // The bus the menu shows first, until bus_selection stores the player's choice.
+    public static int check_selection = 1;
 }

@@ -40,7 +40,8 @@ public class menu_tests
         Assert.Equal("click", play.GetComponent<AudioSource>().last_played);
         player.frame();
         Assert.Equal("metro_scene", player.scene);
-        Assert.NotNull(game.find("bus"));
+        player.frame();
+        Assert.NotNull(game.find("red_bus"));
     }
 
     [Fact]

@@ -112,6 +112,13 @@ public class bus_translation : MonoBehaviour
         static_variable.life_bus = true;
         static_variable.bus_translation = 1f;
         static_variable.bus_speed = 1f;
+        // A run starts afresh when the level is loaded again: countdown, score, counts and nitro.
+        static_variable.start_countdown = 3;
+        static_variable.score_casting = 0f;
+        static_variable.mission_accomplished = 0;
+        static_variable.coins = 0;
+        static_variable.score_sidding = 0;
+        static_variable.nos_count = 3;
         AudioListener.pause = false;
         AudioListener.volume = 0.7f;
     }

@@ -44,6 +44,12 @@ public class level_tests
         Assert.Contains("x3", GUI.drawn);
         player.run(6);
         Assert.InRange(static_variable.bus_speed, static_variable.speed_limit, static_variable.speed_limit + 0.05f);
+
+        // Loaded again, the level counts down and scores from nothing.
+        player.load("metro_scene");
+        player.run(0.5f);
+        Assert.Equal(3, static_variable.start_countdown);
+        Assert.InRange(static_variable.score, 0, 20);
     }
 
     [Fact]

@@ -16,7 +16,7 @@ public class static_variable
     public static int bus_breaks;
     public static float fps_check;
 
-    public static int start_countdown = 3;
+    public static int start_countdown;
     public static bool life_bus;
     public static bool if_pause;
     public static int index_status;

@@ -16,7 +16,7 @@ public static class LeaderBordTest
     /// <summary>
     /// Call this before LogIn or LocalUserAuth so that the Social calls go through Play Games.
     /// </summary>
-    public static void Initializationard()
+    public static void InitializeBoard()
     {
         GooglePlayGames.PlayGamesPlatform.DebugLogEnabled = true;
         GooglePlayGames.PlayGamesPlatform.Activate();
@@ -31,7 +31,7 @@ public static class LeaderBordTest
             if (success)
             {
                 IsLogged = true;
-                UpdateScoreOnard(PlayerPrefs.GetInt("High Score"), "YOUR_LEADERBOARD_ID");
+                UpdateScoreOnBoard(PlayerPrefs.GetInt("High Score"), "YOUR_LEADERBOARD_ID");
                 LeaderBordTest.ShowLeaderBoard();
             }
             else
@@ -43,11 +43,11 @@ public static class LeaderBordTest
     }
 
     /// <summary>
-    /// Reports score to the leaderboard rdid. The result is only logged and never retried.
+    /// Reports score to the leaderboard boardId. The result is only logged and never retried.
     /// </summary>
-    public static void UpdateScoreOnard(long score, string rdid)
+    public static void UpdateScoreOnBoard(long score, string boardId)
     {
-        Social.ReportScore(score, rdid, (bool success) =>
+        Social.ReportScore(score, boardId, (bool success) =>
         {
             if (success)
             {
@@ -77,7 +77,7 @@ public static class LeaderBordTest
                     "\nIsUnderage: " + Social.localUser.underage;
                 Debug.Log(userInfo);
                 // Reports the static score field, not the PlayerPrefs high score.
-                LeaderBordTest.UpdateScoreOnard(score, "YOUR_LEADERBOARD_ID");
+                LeaderBordTest.UpdateScoreOnBoard(score, "YOUR_LEADERBOARD_ID");
             }
             else
             {

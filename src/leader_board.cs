@@ -18,7 +18,7 @@ public class leader_board : MonoBehaviour
 	void OnMouseDown()
 	{
 		// Play Games first, then the sign-in reports the saved "High Score" and opens the board.
-		LeaderBordTest.Initializationard();
+		LeaderBordTest.InitializeBoard();
 		LeaderBordTest.LogIn();
 	}
 }

@@ -242,7 +242,7 @@ public class bus_translation : MonoBehaviour
             // The multiplier shown here is the same missions+1 factor that is applied to score.
             GUI.Label(new Rect(730, 30, 450, 55), "x" + (static_variable.mission_accomplished + 1), score1);
             GUI.Label(new Rect(810, 30, 450, 55), "    :Score", score);
-            static_variable.bus_score = (int)((static_variable.score * static_variable.bus_speed_control));
+            static_variable.bus_score = static_variable.score * static_variable.bus_speed_control;
             GUI.Label(new Rect(900, 30, 430, 55), static_variable.bus_score + "", score1);
             mission1.fontSize = font_size;
             GUI.Label(new Rect(20, 30, 400, 55), "Missions:", mission);
@@ -395,7 +395,7 @@ public class bus_translation : MonoBehaviour
         {
 
             // Truncated score_casting times (missions + 1); 100.5 with 2 missions gives 300.
-            static_variable.score = (int)(static_variable.score_casting) * (1) * (static_variable.mission_accomplished + 1);
+            static_variable.score = (int)static_variable.score_casting * (static_variable.mission_accomplished + 1);
         }
 
         // This is a product, so any factor at 0 (countdown, a tutorial pause that zeroes bus_speed

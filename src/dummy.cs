@@ -417,7 +417,7 @@ public class dummy : MonoBehaviour
 		index_hurdel=index_hurdel+1;
 
 		// Modulo keeps the index inside the array; an empty array would throw here.
-		index_hurdel=index_hurdel %(hurdels.Length +0);
+		index_hurdel=index_hurdel % hurdels.Length;
 	}
 	void rote_hurdles()
 	{
@@ -433,7 +433,7 @@ public class dummy : MonoBehaviour
 		Instantiate(nos_generation,new Vector3 (gameObject.transform.position.x-1100 , 145.8787f , 16.73834f), Quaternion.identity);
 		// Nitro spawning also advances the car index, so cars are skipped between bridges.
 		index_hurdel=index_hurdel+1;
-		index_hurdel=index_hurdel %(hurdels.Length +0);
+		index_hurdel=index_hurdel % hurdels.Length;
 	}
 	
 	void rote_light()
@@ -442,7 +442,7 @@ public class dummy : MonoBehaviour
 		index_rout=index_rout+1;
 		
 		
-		index_rout=index_rout %(2+0);
+		index_rout=index_rout % 2;
 	}
 	
 	void boost_reduce()

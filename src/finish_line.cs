@@ -21,12 +21,12 @@ public class finish_line : MonoBehaviour {
 		if(static_variable.mission_trigger==check_renderer && static_variable.mission_increment_check==true)
 		{
 			
-			GetComponent<Renderer>().enabled=(true);
+			GetComponent<Renderer>().enabled=true;
 		}
 		
 		else
 		{
-			GetComponent<Renderer>().enabled=(false);
+			GetComponent<Renderer>().enabled=false;
 		}
 	}
 	

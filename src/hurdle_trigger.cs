@@ -61,9 +61,9 @@ public class hurdle_trigger : MonoBehaviour
 				
 				// Compares against the saved "High Score"; the end screen is invoked only for a new
 				// high score.
-				if((int)static_variable.bus_score >PlayerPrefs.GetInt("High Score"))
+				if(static_variable.bus_score >PlayerPrefs.GetInt("High Score"))
 				{
-					static_variable.highscore=(int)static_variable.bus_score;
+					static_variable.highscore=static_variable.bus_score;
 					PlayerPrefs.SetInt("High Score",static_variable.highscore);
 					PlayerPrefs.Save();
 					highscore_celebrating_sound_check=true;

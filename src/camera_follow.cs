@@ -18,13 +18,12 @@ public class camera_follow : MonoBehaviour {
 	void Update () {
 
 
-        Vector3 position = bus.transform.position;
-        float position_changed = position.x + x;
+        float x_position_changed = bus.transform.position.x + x;
 
         float y_position_changed = bus.transform.position.y + y;
         float z_position_changed = bus.transform.position.z + z;
 
-        transform.position = new Vector3(position_changed, y_position_changed, z_position_changed);
+        transform.position = new Vector3(x_position_changed, y_position_changed, z_position_changed);
 
 
 	

@@ -17,9 +17,7 @@ public class car_destroy : MonoBehaviour
     void Update()
     {
 
-        GameObject car = gameObject;
-
-        float x_position = car.transform.position.x;
+        float x_position = gameObject.transform.position.x;
 
         // Destroys this object once it is x units past the bus along +x.
         if (x_position >= (bus.transform.position.x + x))

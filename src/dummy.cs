@@ -258,9 +258,9 @@ public class dummy : MonoBehaviour
 
 			count=1;
 			
-			Vector3 temp=static_variable.triggering_bus_control.transform.position;
+			Vector3 pos_of_bus_control=static_variable.triggering_bus_control.transform.position;
 			static_variable.object_count++;
-			Instantiate(bridge[index_bridge],new Vector3(temp.x-2862f , 12.19f ,  6.403614f), Quaternion.identity);
+			Instantiate(bridge[index_bridge],new Vector3(pos_of_bus_control.x-2862f , 12.19f ,  6.403614f), Quaternion.identity);
 
 			car_hurdles();
 			bridge_counter++;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The other driving controller: "dummy" as the start builds it, job 23.</summary>
+/// <summary>The other driving controller: "dummy" as the start builds it.</summary>
 public class dummy_tests
 {
     static Transform bus => game.find("bus").transform;

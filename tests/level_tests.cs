@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The level, "metro_scene" as the start builds it, with bus_translation on the bus: jobs 10 to 22.</summary>
+/// <summary>The level, "metro_scene" as the start builds it, with bus_translation on the bus.</summary>
 public class level_tests
 {
     static Transform bus => game.find("bus").transform;

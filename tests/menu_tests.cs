@@ -3,7 +3,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The front end: the first scene and "menu", jobs 1 to 9.</summary>
+/// <summary>The front end: the first scene and "menu".</summary>
 public class menu_tests
 {
     [Fact]
